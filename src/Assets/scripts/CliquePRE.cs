@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class CliquePRE : MonoBehaviour
+{
+    [SerializeField]
+    private GameManager GA;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    void OnMouseDown() {
+        GA.Prev_pizza();
+    }
+}
