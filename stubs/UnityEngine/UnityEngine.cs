@@ -118,7 +118,7 @@ namespace UnityEngine
         public void Play(string state)
         {
             this.state = state;
-            foreach (string method in events.GetValueOrDefault(state, new string[0]))
+            foreach (string method in events.GetValueOrDefault(state, []))
             {
                 gameObject.SendMessage(method);
             }
@@ -146,12 +146,13 @@ namespace UnityEngine
             {
                 o.SendMessage("Start");
             }
+            List<Collider> triggers = GameObject.all.Select(o => o.GetComponent<Collider>()).Where(c => c?.isTrigger == true).ToList();
             foreach (Rigidbody body in GameObject.all.Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null))
             {
                 Vector3 was = body.transform.position, v = body.velocity;
                 body.transform.position = new Vector3(was.x + v.x * deltaTime, was.y + v.y * deltaTime, was.z + v.z * deltaTime);
                 body.velocity.y -= 9.81f * deltaTime;
-                foreach (Collider trigger in GameObject.all.Select(o => o.GetComponent<Collider>()).Where(c => c?.isTrigger == true && c.Holds(body.transform.position) && !c.Holds(was)))
+                foreach (Collider trigger in triggers.Where(c => c.Holds(body.transform.position) && !c.Holds(was)))
                 {
                     trigger.gameObject.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
                 }
