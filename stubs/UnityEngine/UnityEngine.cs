@@ -33,7 +33,6 @@ namespace UnityEngine
         List<Component> components = new();
         public string name;
         public Transform transform;
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {

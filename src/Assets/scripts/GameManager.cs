@@ -104,7 +104,7 @@ public class GameManager : MonoBehaviour
         GameObject pizza = pizzas[rnd];
         pizza.GetComponent<MeshRenderer>().enabled = true;
         champ_aff_pizza.GetComponent<TextMesh>().text = noms_pizzas[rnd];
-        pizza.gameObject.transform.parent.GetComponent<Animator>().Play("go");
+        pizza.transform.parent.GetComponent<Animator>().Play("go");
     }
 
     void hideAll()
