@@ -9,7 +9,7 @@ public class Bouge_cubes : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        init_pos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        init_pos = transform.position;
 
     }
 
